@@ -99,7 +99,7 @@ namespace ZwCuixDatabaseRes {
             if (m_curResSet != null)
             {
                 //关闭之前的资源表
-                m_curResSet.Close();
+                m_resMgr.ReleaseAllResources();
 
             }
             m_usedCul = newCul;
