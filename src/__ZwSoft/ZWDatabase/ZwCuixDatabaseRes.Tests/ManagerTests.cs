@@ -82,12 +82,16 @@ namespace ZwCuixDatabaseRes.Tests {
         }
 
         [Fact]
-        public void SwitchCultureLoadsAgainAfterRelease()
+        public void SwitchCultureAndLoadResourceLoadAgainAfterRelease()
         {
             Manager resManager = Manager.LoadResource(sEnglish);
             resManager.ReleaseAllResources();
             resManager.SwitchCulture(sEnglish);
             Assert.Equal(sEnglishTitle, resManager.GetString("Title"));
+            resManager.ReleaseAllResources();
+            Manager.LoadResource(sEnglish);
+            Assert.Equal(sEnglishTitle, resManager.GetString("Title"));
+            Assert.Equal(sEnglishTitle, resManager.GetObject("Title"));
         }
     }
 }

@@ -30,7 +30,7 @@ namespace ZwCuixDatabaseRes {
             {
                 sResManager = new Manager(destCul);
             }
-            else if (!sResManager.CurrentCulture.Equals(destCul))
+            else if (null == sResManager.m_curResSet || !sResManager.CurrentCulture.Equals(destCul))
             {
                 sResManager.SwitchCulture(destCul);
             }
