@@ -151,13 +151,13 @@ namespace ZwCuixDatabaseRes {
             {
                 return null;
             }
-            var get = m_resMgr.GetObject(icoName);
-            if(null == get)
+            var icoObj = m_resMgr.GetObject(icoName);
+            if(null == icoObj)
             {
                 return null;
             }
 
-            return get as System.Drawing.Icon;
+            return icoObj as System.Drawing.Icon;
         }
 
         public System.IO.UnmanagedMemoryStream GetStream(string resName)
